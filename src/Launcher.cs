@@ -17,3 +17,30 @@ class Bind {
     public string Value;
     public bool InFile;
 }
+
+static class Launcher {
+    public static string Dir = AppDomain.CurrentDomain.BaseDirectory;
+    public static TomlFile Config = new TomlFile( System.IO.Path.Combine( Dir, "config", "torrinix.toml" ) );
+    public static Opt[] Opts = {
+        new Opt { Key = "fullscreen", Title = "Fullscreen", Desc = "Fill the screen, or play in a window.", Labels = new[] { "Off", "On" }, Values = new[] { "false", "true" }, Default = 1 },
+        new Opt { Key = "quality", Title = "Quality", Desc = "Detail of the graphics.", Labels = new[] { "Low", "Medium", "High" }, Values = new[] { "low", "medium", "high" }, Quote = true, Default = 1 }
+    };
+    public static Bind[] Binds = {
+        new Bind { Key = "keys.jump", Label = "Jump", Default = "Space" },
+        new Bind { Key = "keys.use", Label = "Use", Default = "E" }
+    };
+
+    public static void Load() {
+        foreach ( Opt o in Opts ) {
+            string v = Config.Get( o.Key );
+            int i = Array.IndexOf( o.Values, v );
+            o.InFile = v != null;
+            o.Index = o.Initial = i < 0 ? o.Default : i;
+        }
+        foreach ( Bind b in Binds ) {
+            string v = Config.Get( b.Key );
+            b.InFile = v != null;
+            b.Value = v ?? b.Default;
+        }
+    }
+}

@@ -10,4 +10,12 @@ internal class Glyphs {
     public RectangleF Bounds;
     public LinearGradientBrush Hot;
     public LinearGradientBrush Cold;
+
+    public Glyphs( string text, float size ) {
+        Path = new GraphicsPath();
+        Path.AddString( text, FontFamily.GenericSansSerif, (int)FontStyle.Bold, size, PointF.Empty, StringFormat.GenericDefault );
+        Bounds = Path.GetBounds();
+        Hot = new LinearGradientBrush( Bounds, Color.Gold, Color.OrangeRed, 90f );
+        Cold = new LinearGradientBrush( Bounds, Color.LightCyan, Color.SteelBlue, 90f );
+    }
 }
