@@ -32,15 +32,23 @@ static class Launcher {
 
     public static void Load() {
         foreach ( Opt o in Opts ) {
-            string v = Config.Get( o.Key );
-            int i = Array.IndexOf( o.Values, v );
-            o.InFile = v != null;
+            int i = Array.IndexOf( o.Values, Config.Get( o.Key ) );
+            o.InFile = Config.Get( o.Key ) != null;
             o.Index = o.Initial = i < 0 ? o.Default : i;
         }
         foreach ( Bind b in Binds ) {
-            string v = Config.Get( b.Key );
-            b.InFile = v != null;
-            b.Value = v ?? b.Default;
+            b.InFile = Config.Get( b.Key ) != null;
+            b.Value = Config.Get( b.Key ) ?? b.Default;
         }
+    }
+
+    public static void Save() {
+        foreach ( Opt o in Opts )
+            if ( o.Index != o.Initial || !o.InFile )
+                Config.Set( o.Key, o.Quote ? "\"" + o.Values[o.Index] + "\"" : o.Values[o.Index] );
+        foreach ( Bind b in Binds )
+            if ( b.Value != Config.Get( b.Key ) )
+                Config.Set( b.Key, "\"" + b.Value + "\"" );
+        Config.Save();
     }
 }

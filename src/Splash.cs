@@ -11,9 +11,9 @@ internal class Glyphs {
     public LinearGradientBrush Hot;
     public LinearGradientBrush Cold;
 
-    public Glyphs( string text, float size ) {
+    public Glyphs( string text, float size, PointF centre ) {
         Path = new GraphicsPath();
-        Path.AddString( text, FontFamily.GenericSansSerif, (int)FontStyle.Bold, size, PointF.Empty, StringFormat.GenericDefault );
+        Path.AddString( text, FontFamily.GenericSansSerif, (int)FontStyle.Bold, size, centre, new StringFormat { Alignment = StringAlignment.Center } );
         Bounds = Path.GetBounds();
         Hot = new LinearGradientBrush( Bounds, Color.Gold, Color.OrangeRed, 90f );
         Cold = new LinearGradientBrush( Bounds, Color.LightCyan, Color.SteelBlue, 90f );

@@ -22,9 +22,9 @@ internal class Row {
 internal class MainForm : Form {
     List<Row> rows = new List<Row>();
     int sel;
-    Glyphs title = new Glyphs( "TORRINIX", 64 );
+    Bind wait;
+    Glyphs title = new Glyphs( "TORRINIX", 64, new PointF( 320, 20 ) );
     Font big = new Font( "Arial", 22 ), small = new Font( "Arial", 14 );
-    StringFormat mid = new StringFormat { LineAlignment = StringAlignment.Center };
 
     public MainForm() {
         Text = "Torrinix";
@@ -32,14 +32,51 @@ internal class MainForm : Form {
         DoubleBuffered = true;
         BackColor = Color.Black;
         Launcher.Load();
-        rows.Add( new Row { Label = "Play", Big = true } );
-        foreach ( Opt o in Launcher.Opts )
-            rows.Add( new Row { Label = o.Title, Desc = o.Desc, Kind = o.Bool ? Kind.Toggle : Kind.Choice, Value = () => o.Labels[o.Index] } );
+        rows.Add( new Row { Label = "Play", Big = true, Activate = () => {
+            Launcher.Save();
+            System.Diagnostics.Process.Start( System.IO.Path.Combine( Launcher.Dir, "Torrinix.exe" ) );
+            Close();
+        } } );
+        foreach ( Opt o in Launcher.Opts ) {
+            Action<int> step = d => o.Index = ( o.Index + d + o.Values.Length ) % o.Values.Length;
+            rows.Add( new Row { Label = o.Title, Desc = o.Desc, Kind = o.Bool ? Kind.Toggle : Kind.Choice, Value = () => o.Labels[o.Index], Change = step, Activate = () => step( 1 ) } );
+        }
         foreach ( Bind b in Launcher.Binds )
-            rows.Add( new Row { Label = b.Label, Kind = Kind.Key, Value = () => b.Value } );
-        rows.Add( new Row { Label = "Quit" } );
-        Timer t = new Timer { Interval = 16, Enabled = true };
-        t.Tick += delegate { Tick(); };
+            rows.Add( new Row { Label = b.Label, Kind = Kind.Key, Value = () => b == wait ? "..." : b.Value, Activate = () => wait = b } );
+        rows.Add( new Row { Label = "Quit", Activate = Close } );
+        new Timer { Interval = 16, Enabled = true }.Tick += delegate { Tick(); };
+    }
+
+    public void Press( Keys k ) {
+        if ( wait != null ) {
+            if ( k != Keys.Escape )
+                wait.Value = k.ToString();
+            wait = null;
+        } else if ( k == Keys.Up || k == Keys.Down )
+            sel = ( sel + ( k == Keys.Up ? rows.Count - 1 : 1 ) ) % rows.Count;
+        else if ( ( k == Keys.Left || k == Keys.Right ) && rows[sel].Change != null )
+            rows[sel].Change( k == Keys.Left ? -1 : 1 );
+        else if ( k == Keys.Enter || k == Keys.Space )
+            rows[sel].Activate();
+        else if ( k == Keys.Escape )
+            Close();
+    }
+
+    // With no child controls the arrow keys never reach OnKeyDown.
+    protected override bool ProcessCmdKey( ref Message m, Keys k ) {
+        Press( k & Keys.KeyCode );
+        return true;
+    }
+
+    protected override void OnMouseMove( MouseEventArgs e ) {
+        if ( e.Y >= 120 && e.Y < 120 + 44 * rows.Count )
+            sel = ( e.Y - 120 ) / 44;
+    }
+
+    // A click lands where the pointer has just moved, so on the selected row.
+    protected override void OnMouseClick( MouseEventArgs e ) {
+        if ( e.Button == MouseButtons.Left && e.Y >= 120 && ( e.Y - 120 ) / 44 == sel )
+            rows[sel].Activate();
     }
 
     public void Tick() {
@@ -51,20 +88,17 @@ internal class MainForm : Form {
     protected override void OnPaint( PaintEventArgs e ) {
         Graphics g = e.Graphics;
         g.SmoothingMode = SmoothingMode.AntiAlias;
-        g.TranslateTransform( ( ClientSize.Width - title.Bounds.Width ) / 2 - title.Bounds.X, 24 - title.Bounds.Y );
         g.FillPath( sel == 0 ? title.Hot : title.Cold, title.Path );
-        g.ResetTransform();
         for ( int i = 0; i < rows.Count; i++ ) {
             Row r = rows[i];
-            RectangleF rc = new RectangleF( 60, 120 + 44 * i, 520, 40 );
+            int y = 120 + 44 * i;
             using ( Brush hl = new SolidBrush( Color.FromArgb( (int)( 80 * r.Anim ), Color.SkyBlue ) ) )
-                g.FillRectangle( hl, 44, rc.Y, 552, 40 );
+                g.FillRectangle( hl, 44, y, 552, 40 );
             string v = r.Value == null ? "" : r.Value();
             if ( r.Kind == Kind.Choice ) v = "< " + v + " >";
             if ( r.Kind == Kind.Key ) v = "[" + v + "]";
-            g.DrawString( r.Label, r.Big ? big : small, Brushes.White, rc, mid );
-            rc.X += 340;
-            g.DrawString( v, small, Brushes.White, rc, mid );
+            g.DrawString( r.Label, r.Big ? big : small, Brushes.White, 60, r.Big ? y + 2 : y + 9 );
+            g.DrawString( v, small, Brushes.White, 400, y + 9 );
         }
         g.DrawString( rows[sel].Desc, small, Brushes.Gray, 60, 420 );
     }
