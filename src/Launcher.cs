@@ -22,8 +22,8 @@ static class Launcher {
     public static string Dir = AppDomain.CurrentDomain.BaseDirectory;
     public static TomlFile Config = new TomlFile( System.IO.Path.Combine( Dir, "config", "torrinix.toml" ) );
     public static Opt[] Opts = {
-        new Opt { Key = "fullscreen", Title = "Fullscreen", Desc = "Fill the screen, or play in a window.", Labels = new[] { "Off", "On" }, Values = new[] { "false", "true" }, Default = 1 },
-        new Opt { Key = "quality", Title = "Quality", Desc = "Detail of the graphics.", Labels = new[] { "Low", "Medium", "High" }, Values = new[] { "low", "medium", "high" }, Quote = true, Default = 1 }
+        new Opt { Key = "fullscreen", Title = "Fullscreen", Desc = "Screen or window.", Labels = new[] { "Off", "On" }, Values = new[] { "false", "true" }, Default = 1 },
+        new Opt { Key = "quality", Title = "Quality", Desc = "Graphics detail.", Labels = new[] { "Low", "Medium", "High" }, Values = new[] { "low", "medium", "high" }, Quote = true, Default = 1 }
     };
     public static Bind[] Binds = {
         new Bind { Key = "keys.jump", Label = "Jump", Default = "Space" },
@@ -44,11 +44,9 @@ static class Launcher {
 
     public static void Save() {
         foreach ( Opt o in Opts )
-            if ( o.Index != o.Initial || !o.InFile )
-                Config.Set( o.Key, o.Quote ? "\"" + o.Values[o.Index] + "\"" : o.Values[o.Index] );
+            if ( o.Index != o.Initial || !o.InFile ) Config.Set( o.Key, String.Format( o.Quote ? "\"{0}\"" : "{0}", o.Values[o.Index] ) );
         foreach ( Bind b in Binds )
-            if ( b.Value != Config.Get( b.Key ) )
-                Config.Set( b.Key, "\"" + b.Value + "\"" );
+            if ( b.Value != Config.Get( b.Key ) ) Config.Set( b.Key, "\"" + b.Value + "\"" );
         Config.Save();
     }
 }

@@ -21,7 +21,7 @@ internal class Row {
 
 internal class MainForm : Form {
     List<Row> rows = new List<Row>();
-    int sel;
+    int sel, held;
     Bind wait;
     Glyphs title = new Glyphs( "TORRINIX", 64, new PointF( 320, 20 ) );
     Font big = new Font( "Arial", 22 ), small = new Font( "Arial", 14 );
@@ -30,7 +30,6 @@ internal class MainForm : Form {
         Text = "Torrinix";
         ClientSize = new Size( 640, 480 );
         DoubleBuffered = true;
-        BackColor = Color.Black;
         Launcher.Load();
         rows.Add( new Row { Label = "Play", Big = true, Activate = () => {
             Launcher.Save();
@@ -48,38 +47,35 @@ internal class MainForm : Form {
     }
 
     public void Press( Keys k ) {
+        Row r = rows[sel];
         if ( wait != null ) {
-            if ( k != Keys.Escape )
-                wait.Value = k.ToString();
+            if ( k != Keys.Escape ) wait.Value = k.ToString();
             wait = null;
-        } else if ( k == Keys.Up || k == Keys.Down )
-            sel = ( sel + ( k == Keys.Up ? rows.Count - 1 : 1 ) ) % rows.Count;
-        else if ( ( k == Keys.Left || k == Keys.Right ) && rows[sel].Change != null )
-            rows[sel].Change( k == Keys.Left ? -1 : 1 );
-        else if ( k == Keys.Enter || k == Keys.Space )
-            rows[sel].Activate();
-        else if ( k == Keys.Escape )
-            Close();
+        } else if ( k == Keys.Up || k == Keys.Down ) sel = ( sel + ( k == Keys.Up ? rows.Count - 1 : 1 ) ) % rows.Count;
+        else if ( ( k == Keys.Left || k == Keys.Right ) && r.Change != null ) r.Change( k == Keys.Left ? -1 : 1 );
+        else if ( k == Keys.Enter || k == Keys.Space ) r.Activate();
+        else if ( k == Keys.Escape ) Close();
     }
 
-    // With no child controls the arrow keys never reach OnKeyDown.
+    // Arrow keys never reach OnKeyDown here.
     protected override bool ProcessCmdKey( ref Message m, Keys k ) {
-        Press( k & Keys.KeyCode );
+        Press( k );
         return true;
     }
 
     protected override void OnMouseMove( MouseEventArgs e ) {
-        if ( e.Y >= 120 && e.Y < 120 + 44 * rows.Count )
-            sel = ( e.Y - 120 ) / 44;
+        if ( e.Y >= 120 && e.Y < 120 + 44 * rows.Count ) sel = ( e.Y - 120 ) / 44;
     }
 
-    // A click lands where the pointer has just moved, so on the selected row.
     protected override void OnMouseClick( MouseEventArgs e ) {
-        if ( e.Button == MouseButtons.Left && e.Y >= 120 && ( e.Y - 120 ) / 44 == sel )
-            rows[sel].Activate();
+        if ( e.Button == MouseButtons.Left && e.Y >= 120 && ( e.Y - 120 ) / 44 == sel ) rows[sel].Activate();
     }
 
     public void Tick() {
+        int now = Pad.Poll();
+        for ( int i = 0; i < Pad.Count; i++ )
+            if ( ( now & ~held & 1 << i ) != 0 ) Press( new[] { Keys.Up, Keys.Down, Keys.Left, Keys.Right, Keys.Enter, Keys.Escape }[i] );
+        held = now;
         for ( int i = 0; i < rows.Count; i++ )
             rows[i].Anim += ( ( i == sel ? 1 : 0 ) - rows[i].Anim ) * 0.2f;
         Invalidate();
@@ -87,18 +83,14 @@ internal class MainForm : Form {
 
     protected override void OnPaint( PaintEventArgs e ) {
         Graphics g = e.Graphics;
-        g.SmoothingMode = SmoothingMode.AntiAlias;
         g.FillPath( sel == 0 ? title.Hot : title.Cold, title.Path );
         for ( int i = 0; i < rows.Count; i++ ) {
             Row r = rows[i];
             int y = 120 + 44 * i;
             using ( Brush hl = new SolidBrush( Color.FromArgb( (int)( 80 * r.Anim ), Color.SkyBlue ) ) )
                 g.FillRectangle( hl, 44, y, 552, 40 );
-            string v = r.Value == null ? "" : r.Value();
-            if ( r.Kind == Kind.Choice ) v = "< " + v + " >";
-            if ( r.Kind == Kind.Key ) v = "[" + v + "]";
-            g.DrawString( r.Label, r.Big ? big : small, Brushes.White, 60, r.Big ? y + 2 : y + 9 );
-            g.DrawString( v, small, Brushes.White, 400, y + 9 );
+            g.DrawString( r.Label, r.Big ? big : small, Brushes.Black, 60, r.Big ? y + 2 : y + 9 );
+            if ( r.Value != null ) g.DrawString( String.Format( r.Kind == Kind.Choice ? "< {0} >" : r.Kind == Kind.Key ? "[{0}]" : "{0}", r.Value() ), small, Brushes.Black, 400, y + 9 );
         }
         g.DrawString( rows[sel].Desc, small, Brushes.Gray, 60, 420 );
     }

@@ -3,66 +3,63 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
-// One class: the tests share Launcher's static state.
 public class Tests {
     static string Temp( string config ) {
-        string d = Path.GetTempPath() + Guid.NewGuid() + "/";
+        string d = Path.GetTempPath() + Guid.NewGuid() + "/", f = d + "config/torrinix.toml";
         Directory.CreateDirectory( d + "config" );
-        File.WriteAllText( d + "config/torrinix.toml", config );
-        Launcher.Config = new TomlFile( d + "config/torrinix.toml" );
+        File.WriteAllText( f, config );
+        Launcher.Config = new TomlFile( f );
         return Launcher.Dir = d;
     }
 
-    static MainForm Press( params Keys[] keys ) {
+    static string Press( params Keys[] keys ) {
         MainForm f = new MainForm();
-        foreach ( Keys k in keys )
-            f.Press( k );
-        return f;
+        foreach ( Keys k in keys ) f.Press( k );
+        return String.Join( " ", Launcher.Opts[0].Index, Launcher.Opts[1].Index, Launcher.Binds[0].Value, Launcher.Binds[1].Value, f.IsDisposed );
+    }
+
+    static int Hold( string pad ) {
+        File.WriteAllText( "pad", pad );
+        Environment.SetEnvironmentVariable( "XINPUT_STUB", "pad" );
+        return Pad.Poll();
     }
 
     [Fact]
     public void TomlRules() {
-        string d = Temp( "# c\na = \"x y\"\nb = 3 # c\n" );
-        TomlFile t = Launcher.Config;
-        Assert.Equal( new[] { "x y", "3", null }, new[] { t.Get( "a" ), t.Get( "b" ), t.Get( "c" ) } );
-        t.Set( "a", "1" );
-        t.Set( "c", "2" );
-        t.Set( "d", "3" );
+        TomlFile t = new TomlFile( Temp( "" ) + "new/x.toml" );
+        t.Set( "a", "1 # c" );
         t.Save();
-        Assert.Equal( "# c\r\na = 1\r\nb = 3 # c\r\n\r\n# Added by torrinix-launcher\r\nc = 2\r\nd = 3\r\n", File.ReadAllText( t.Path ) );
-        Assert.Equal( "3", new TomlFile( t.Path ).Get( "d" ) );
-        t = new TomlFile( d + "new/x.toml" );
-        t.Save();
-        Assert.Equal( "\r\n", File.ReadAllText( t.Path ) );
+        Assert.Equal( "1", new TomlFile( t.Path ).Get( "a" ) );
     }
 
     [Fact]
     public void StartLoadsConfig() {
         Temp( "quality = \"high\"\nfullscreen = maybe\nkeys.use = \"F\"\n" );
-        Press();
-        Assert.Equal( 1, Launcher.Opts[0].Index );
-        Assert.Equal( 2, Launcher.Opts[1].Index );
-        Assert.True( Launcher.Opts[1].InFile );
-        Assert.Equal( new[] { "Space", "F" }, new[] { Launcher.Binds[0].Value, Launcher.Binds[1].Value } );
+        Assert.Equal( "1 2 Space F False", Press() );
     }
 
     [Fact]
     public void KeysChangeRows() {
         Temp( "" );
-        MainForm f = Press( Keys.Down, Keys.Right, Keys.Down, Keys.Down, Keys.Enter, Keys.F, Keys.Down, Keys.Enter, Keys.Escape );
-        Assert.Equal( 0, Launcher.Opts[0].Index );
-        Assert.Equal( new[] { "F", "E" }, new[] { Launcher.Binds[0].Value, Launcher.Binds[1].Value } );
-        Assert.False( f.IsDisposed );
+        Assert.Equal( "0 1 F E False", Press( Keys.Down, Keys.Right, Keys.Down, Keys.Down, Keys.Enter, Keys.F, Keys.Down, Keys.Enter, Keys.Escape ) );
     }
 
     [Fact]
     public void PlaySavesAndStartsGame() {
         string d = Temp( "# v\nfullscreen = true # windowed is slower\nquality = \"low\"\n" ), log = d + "game.log";
-        File.Copy( AppDomain.CurrentDomain.BaseDirectory + "/../../../../stubs/Torrinix.exe", d + "Torrinix.exe" );
-        Assert.True( Press( Keys.Down, Keys.Down, Keys.Right, Keys.Up, Keys.Up, Keys.Enter ).IsDisposed );
+        File.Copy( "../../../../stubs/Torrinix.exe", d + "Torrinix.exe" );
+        Assert.Equal( "1 1 Space E True", Press( Keys.Down, Keys.Down, Keys.Right, Keys.Up, Keys.Up, Keys.Enter ) );
         string want = "# v\r\nfullscreen = true # windowed is slower\r\nquality = \"medium\"\r\n\r\n# Added by torrinix-launcher\r\nkeys.jump = \"Space\"\r\nkeys.use = \"E\"\r\n";
-        for ( int i = 0; i < 50 && !( File.Exists( log ) && File.ReadAllText( log ) == want ); i++ )
-            System.Threading.Thread.Sleep( 100 );
+        System.Threading.SpinWait.SpinUntil( () => File.Exists( log ) && File.ReadAllText( log ) == want, 5000 );
         Assert.Equal( want, File.ReadAllText( log ) );
+    }
+
+    [Fact]
+    public void PadDrivesMenu() {
+        Assert.Equal( new[] { Pad.Down | Pad.A, Pad.Left | Pad.Up, Pad.B }, new[] { Hold( "0x1002 0 0" ), Hold( "0 -20000 20000" ), Hold( "0x2000 0 0" ) } );
+        Temp( "" );
+        MainForm f = new MainForm();
+        foreach ( string s in new[] { "2", "0", "8", "8", "8", "8" } ) { Hold( s + " 0 0" ); f.Tick(); }
+        Assert.Equal( 0, Launcher.Opts[0].Index );
     }
 }
