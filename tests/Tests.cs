@@ -48,7 +48,7 @@ public class Tests {
     public void PlaySavesAndStartsGame() {
         string d = Temp( "# v\nfullscreen = true # windowed is slower\nquality = \"low\"\n" ), log = d + "game.log";
         File.Copy( "../../../../stubs/Torrinix.exe", d + "Torrinix.exe" );
-        Assert.Equal( "1 1 Space E True", Press( Keys.Down, Keys.Down, Keys.Right, Keys.Up, Keys.Up, Keys.Enter ) );
+        Assert.Equal( "1 1 Space E True", Press( Keys.Down, Keys.Down, Keys.Enter, Keys.Up, Keys.Up, Keys.Enter ) );
         string want = "# v\r\nfullscreen = true # windowed is slower\r\nquality = \"medium\"\r\n\r\n# Added by torrinix-launcher\r\nkeys.jump = \"Space\"\r\nkeys.use = \"E\"\r\n";
         System.Threading.SpinWait.SpinUntil( () => File.Exists( log ) && File.ReadAllText( log ) == want, 5000 );
         Assert.Equal( want, File.ReadAllText( log ) );
