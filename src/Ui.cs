@@ -60,7 +60,7 @@ internal class MainForm : Form {
     // Arrow keys never reach OnKeyDown here.
     protected override bool ProcessCmdKey( ref Message m, Keys k ) {
         Press( k );
-        return true;
+        return false;
     }
 
     protected override void OnMouseMove( MouseEventArgs e ) {
