@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
-using System.Drawing.Text;
-using System.Security.Cryptography;
 using System.Windows.Forms;
-using System.Windows.Forms.VisualStyles;
 
 internal enum Kind { Button, Toggle, Choice, Key }
 
