@@ -26,7 +26,7 @@ internal static class Pad {
     }
 
     public static int Poll() {
-        int out_ = 0;
+        int pressed = 0;
         bool any = false;
         for ( uint i = 0; i < 4; i++ ) {
             State s;
@@ -34,15 +34,15 @@ internal static class Pad {
                 continue;
             any = true;
             int b = s.Buttons;
-            if ( ( b & 0x0001 ) != 0 || s.LY > 16000 ) out_ |= Up;
-            if ( ( b & 0x0002 ) != 0 || s.LY < -16000 ) out_ |= Down;
-            if ( ( b & 0x0004 ) != 0 || s.LX < -16000 ) out_ |= Left;
-            if ( ( b & 0x0008 ) != 0 || s.LX > 16000 ) out_ |= Right;
-            if ( ( b & 0x1000 ) != 0 ) out_ |= A;
-            if ( ( b & 0x2000 ) != 0 ) out_ |= B;
+            if ( ( b & 0x0001 ) != 0 || s.LY > 16000 ) pressed |= Up;
+            if ( ( b & 0x0002 ) != 0 || s.LY < -16000 ) pressed |= Down;
+            if ( ( b & 0x0004 ) != 0 || s.LX < -16000 ) pressed |= Left;
+            if ( ( b & 0x0008 ) != 0 || s.LX > 16000 ) pressed |= Right;
+            if ( ( b & 0x1000 ) != 0 ) pressed |= A;
+            if ( ( b & 0x2000 ) != 0 ) pressed |= B;
         }
         Connected = any;
-        return out_;
+        return pressed;
     }
 
     struct State {
